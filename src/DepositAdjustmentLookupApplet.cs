@@ -401,7 +401,7 @@ namespace Welririx.Billing
 		/// <summary>
 		/// Constant for the control allows users to see all the various statuses a DepositAdjustment can have.
 		/// </summary>
-		private const string m_ADJUSTMENTSTATUSDropDownBox = "ddStatus";
+		private const string m_ADJUSTMENTSTATUSDropDownBox = "ddAdjustmentStatus";
 
 		/// <summary>
 		/// Constant for the key of the Account Number.
