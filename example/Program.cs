@@ -10,15 +10,25 @@ namespace Welririx.Billing.Example
 	public static class Program
 	{
 		/// <summary>
-		/// Runs every job, printing the screen after each step.
+		/// Runs every job, printing the screen after each step. Arguments: the status to search
+		/// (default Approved).
 		/// </summary>
 		public static void Main(string[] p_strArgs)
 		{
+			string strStatus = p_strArgs.Length > 0 ? p_strArgs[0] : "Approved";
 			string strRoot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..");
 			Portal portal = Portal.Open(Path.Combine(strRoot, "src"), Path.Combine(strRoot, "example", "deposit-adjustments.xml"), 35664, 35622);
 
 			string strLookup = portal.Start("Welririx.Billing.DepositAdjustmentLookupApplet");
 			Step(portal, strLookup, "open the lookup", portal.Raise(strLookup, "", "InitView"));
+			portal.SetValue(strLookup, "ddAdjustmentStatus", strStatus);
+			Step(portal, strLookup, "search status '" + strStatus + "'", portal.Raise(strLookup, "SearchSearchButton", "Search"));
+			portal.SetValue(strLookup, "ebAccount", "100");
+			Step(portal, strLookup, "account popup with '100' typed", portal.Raise(strLookup, "ebAccount", "OnClickAccountPopup"));
+			Step(portal, strLookup, "pick account 10045", portal.CloseChild(strLookup, "Account.Number", "10045"));
+			Step(portal, strLookup, "adjustment type popup", portal.Raise(strLookup, "ebAdjustmentType", "OnClickAdjustmentTypePopup"));
+			Step(portal, strLookup, "pick type DEPCR", portal.CloseChild(strLookup, "LineItemSetup.Code", "DEPCR"));
+			Step(portal, strLookup, "search again", portal.Raise(strLookup, "SearchSearchButton", "Search"));
 		}
 
 		/// <summary>

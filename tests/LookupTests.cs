@@ -1,5 +1,6 @@
 namespace Welririx.Billing.Tests
 {
+	using System.Linq;
 	using Welririx.UI.Web;
 	using Xunit;
 
@@ -31,6 +32,68 @@ namespace Welririx.Billing.Tests
 			Assert.Contains("ebAccount: ", strScreen);
 			Assert.Contains("ddAdjustmentStatus: ", strScreen);
 			Assert.DoesNotContain(strScreen, p_strLine => p_strLine.StartsWith("ebBillingCycle") || p_strLine.Contains("Billing Cycle"));
+		}
+
+		/// <summary>
+		/// The rows of the results grid on the screen.
+		/// </summary>
+		private static string[] Rows(Portal p_portal, string p_strLookup)
+		{
+			return p_portal.Screen(p_strLookup).Where(p_strLine => p_strLine.StartsWith("  ")).Select(p_strLine => p_strLine.Trim()).ToArray();
+		}
+
+		[Fact]
+		public void SearchingAStatusListsItsAdjustmentsWithAccountKeyOneBlanked()
+		{
+			string strLookup = OpenLookup(Portals.Full);
+			Portals.Full.SetValue(strLookup, "ddAdjustmentStatus", "Approved");
+
+			Assert.Equal("Success", Portals.Full.Raise(strLookup, "SearchSearchButton", "Search"));
+			Assert.Equal(new[] { "101 | 2026-03-02 | Approved | 125.50 | Move-out refund |", "102 | 2026-03-10 | Approved | -40.00 | Billing error | 10045" }, Rows(Portals.Full, strLookup));
+		}
+
+		[Fact]
+		public void ABlankStatusListsEveryAdjustmentAndAFilledBoxNarrowsThem()
+		{
+			string strLookup = OpenLookup(Portals.Full);
+			Portals.Full.Raise(strLookup, "SearchSearchButton", "Search");
+			Assert.Equal(new[] { "101", "102", "103", "104" }, Rows(Portals.Full, strLookup).Select(p_strRow => p_strRow.Substring(0, 3)));
+
+			Portals.Full.SetValue(strLookup, "ebAccount", "10310");
+			Portals.Full.Raise(strLookup, "SearchSearchButton", "Search");
+			Assert.Equal(new[] { "103" }, Rows(Portals.Full, strLookup).Select(p_strRow => p_strRow.Substring(0, 3)));
+		}
+
+		[Fact]
+		public void TheAccountPopupFillsTheAccountBoxAndACancelLeavesIt()
+		{
+			string strLookup = OpenLookup(Portals.Full);
+			Portals.Full.SetValue(strLookup, "ebAccount", "100");
+			Portals.Full.Raise(strLookup, "ebAccount", "OnClickAccountPopup");
+			Assert.Contains("child: Welririx.Billing.AccountNumberPopupApplet 100", Portals.Full.Screen(strLookup));
+
+			Assert.Equal("Success", Portals.Full.CloseChild(strLookup, "Account.Number", "10045"));
+			string[] strScreen = Portals.Full.Screen(strLookup);
+			Assert.Contains("ebAccount: 10045", strScreen);
+			Assert.Contains("command: CmdSetFocus ebAccount", strScreen);
+
+			Portals.Full.Raise(strLookup, "ebAccount", "OnClickAccountPopup");
+			Assert.Equal("Success", Portals.Full.CloseChild(strLookup, "Account.Number", null));
+			strScreen = Portals.Full.Screen(strLookup);
+			Assert.Contains("ebAccount: 10045", strScreen);
+			Assert.DoesNotContain(strScreen, p_strLine => p_strLine.StartsWith("child:"));
+		}
+
+		[Fact]
+		public void TheAdjustmentTypePopupFillsTheAdjustmentTypeBox()
+		{
+			string strLookup = OpenLookup(Portals.Full);
+			Portals.Full.SetValue(strLookup, "ebAdjustmentType", "DEP");
+			Portals.Full.Raise(strLookup, "ebAdjustmentType", "OnClickAdjustmentTypePopup");
+			Assert.Contains("child: Welririx.Billing.LineItemSearchApplet ADJUSTMENT DEP True", Portals.Full.Screen(strLookup));
+
+			Portals.Full.CloseChild(strLookup, "LineItemSetup.Code", "DEPCR");
+			Assert.Contains("ebAdjustmentType: DEPCR", Portals.Full.Screen(strLookup));
 		}
 
 		[Fact]
