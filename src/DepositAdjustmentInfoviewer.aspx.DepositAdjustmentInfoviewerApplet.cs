@@ -380,9 +380,8 @@ namespace Welririx.Billing
             Result Result = Result.Success;
 
             List<IDepositAdjustmentApproval> approvals = p_objAdjustment.DepositAdustmentApprovals.Cast<IDepositAdjustmentApproval>().ToList();
-            // With no approvals the grid is left untouched, so it keeps whatever rows it showed
-            // before.
-            if (approvals.Count > 0)
+            // With no approvals the empty table is bound too, so the grid does not keep the rows
+            // of an adjustment shown before.
             {
                 DataTable dtApprovals = new DataTable();
                 Result += CreateApprovalHistoryDataTable(dtApprovals);

@@ -34,14 +34,6 @@ namespace Welririx.Billing.Tests
 			Assert.DoesNotContain(strScreen, p_strLine => p_strLine.StartsWith("ebBillingCycle") || p_strLine.Contains("Billing Cycle"));
 		}
 
-		/// <summary>
-		/// The rows of the results grid on the screen.
-		/// </summary>
-		private static string[] Rows(Portal p_portal, string p_strLookup)
-		{
-			return p_portal.Screen(p_strLookup).Where(p_strLine => p_strLine.StartsWith("  ")).Select(p_strLine => p_strLine.Trim()).ToArray();
-		}
-
 		[Fact]
 		public void SearchingAStatusListsItsAdjustmentsWithAccountKeyOneBlanked()
 		{
@@ -49,7 +41,7 @@ namespace Welririx.Billing.Tests
 			Portals.Full.SetValue(strLookup, "ddAdjustmentStatus", "Approved");
 
 			Assert.Equal("Success", Portals.Full.Raise(strLookup, "SearchSearchButton", "Search"));
-			Assert.Equal(new[] { "101 | 2026-03-02 | Approved | 125.50 | Move-out refund |", "102 | 2026-03-10 | Approved | -40.00 | Billing error | 10045" }, Rows(Portals.Full, strLookup));
+			Assert.Equal(new[] { "101 | 2026-03-02 | Approved | 125.50 | Move-out refund |", "102 | 2026-03-10 | Approved | -40.00 | Billing error | 10045" }, Portals.Full.Rows(strLookup, "gdAdjustmentResults"));
 		}
 
 		[Fact]
@@ -57,11 +49,11 @@ namespace Welririx.Billing.Tests
 		{
 			string strLookup = OpenLookup(Portals.Full);
 			Portals.Full.Raise(strLookup, "SearchSearchButton", "Search");
-			Assert.Equal(new[] { "101", "102", "103", "104" }, Rows(Portals.Full, strLookup).Select(p_strRow => p_strRow.Substring(0, 3)));
+			Assert.Equal(new[] { "101", "102", "103", "104" }, Portals.Full.Rows(strLookup, "gdAdjustmentResults").Select(p_strRow => p_strRow.Substring(0, 3)));
 
 			Portals.Full.SetValue(strLookup, "ebAccount", "10310");
 			Portals.Full.Raise(strLookup, "SearchSearchButton", "Search");
-			Assert.Equal(new[] { "103" }, Rows(Portals.Full, strLookup).Select(p_strRow => p_strRow.Substring(0, 3)));
+			Assert.Equal(new[] { "103" }, Portals.Full.Rows(strLookup, "gdAdjustmentResults").Select(p_strRow => p_strRow.Substring(0, 3)));
 		}
 
 		[Fact]

@@ -1,7 +1,11 @@
+// Mono's ASP.NET fails when two views compile at once, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Welririx.Billing.Tests
 {
 	using System;
 	using System.IO;
+	using System.Linq;
 	using Welririx.UI.Web;
 
 	/// <summary>
@@ -44,6 +48,15 @@ namespace Welririx.Billing.Tests
 		public static string[] Screen(this Portal p_portal, string p_strApplet)
 		{
 			return p_portal.Show(p_strApplet).Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+		}
+
+		/// <summary>
+		/// The rows of a grid on an applet's screen, trimmed.
+		/// </summary>
+		public static string[] Rows(this Portal p_portal, string p_strApplet, string p_strGridID)
+		{
+			return p_portal.Screen(p_strApplet).SkipWhile(p_strLine => !p_strLine.StartsWith(p_strGridID + ":")).Skip(1)
+				.TakeWhile(p_strLine => p_strLine.StartsWith("  ")).Select(p_strLine => p_strLine.Trim()).ToArray();
 		}
 	}
 }
