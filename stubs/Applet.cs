@@ -152,21 +152,28 @@ namespace Welririx.UI.Web
 		}
 
 		/// <summary>
-		/// The value of the first control whose ID contains p_strID: an EditBox's text, a
-		/// DropDownBox's selected value, a Grid's state; null when there is none.
+		/// The value of the first control whose ID contains p_strID; null when there is none.
 		/// </summary>
 		protected object GetControlValueContaining(string p_strID)
 		{
-			Control ctlValue = FindControlContaining(p_strID);
-			if (ctlValue is TextBox)
+			return ValueOf(FindControlContaining(p_strID));
+		}
+
+		/// <summary>
+		/// The value of a control: an EditBox's text, a DropDownBox's selected value, a Grid's
+		/// state; null for any other control.
+		/// </summary>
+		internal static object ValueOf(Control p_ctlValue)
+		{
+			if (p_ctlValue is TextBox)
 			{
-				return ((TextBox)ctlValue).Text;
+				return ((TextBox)p_ctlValue).Text;
 			}
-			if (ctlValue is ListControl)
+			if (p_ctlValue is ListControl)
 			{
-				return ((ListControl)ctlValue).SelectedValue;
+				return ((ListControl)p_ctlValue).SelectedValue;
 			}
-			return ctlValue is Grid ? ((Grid)ctlValue).GridState : null;
+			return p_ctlValue is Grid ? ((Grid)p_ctlValue).GridState : null;
 		}
 
 		/// <summary>

@@ -110,9 +110,13 @@ namespace Welririx.UI.Web
 				Events.EventDelegate edOnClose = p_apTarget.m_edChildClosed;
 				p_apTarget.m_strChild = null;
 				p_apTarget.m_edChildClosed = null;
-				if (edOnClose == null || p_objValue == null)
+				if (edOnClose == null)
 				{
-					return edOnClose == null ? Result.Success : edOnClose();
+					return Result.Success;
+				}
+				if (p_objValue == null)
+				{
+					return edOnClose();
 				}
 				GridRow grPicked = new GridRow();
 				grPicked.Cells[p_strColumn] = new GridCell { Value = p_objValue };
@@ -160,13 +164,10 @@ namespace Welririx.UI.Web
 		private static IEnumerable<string> LinesOf(Control p_ctlShown)
 		{
 			string strLine = p_ctlShown.ID + ": ";
-			if (p_ctlShown is TextBox)
+			object objValue = Applet.ValueOf(p_ctlShown);
+			if (objValue is string)
 			{
-				return new[] { strLine + ((TextBox)p_ctlShown).Text };
-			}
-			if (p_ctlShown is ListControl)
-			{
-				return new[] { strLine + ((ListControl)p_ctlShown).SelectedValue };
+				return new[] { strLine + objValue };
 			}
 			if (p_ctlShown is GroupArea)
 			{
