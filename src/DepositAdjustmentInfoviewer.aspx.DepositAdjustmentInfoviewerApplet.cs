@@ -335,9 +335,8 @@ namespace Welririx.Billing
             transactionKey = "D_" + transactionKey;
             string applet = "Welririx.Billing.TransactionInfoViewerApplet";
             object[] parameters = new object[] { transactionKey };
-            // The result of CallChildApplet is not merged into result, so this method always
-            // reports success.
-            this.CallChildApplet(applet, null, parameters);
+            // The result of CallChildApplet is merged into result, so a failure to open it is reported.
+            result += this.CallChildApplet(applet, null, parameters);
 
             return result;
         }
