@@ -119,7 +119,7 @@ namespace Welririx.Billing
 			DataRow[] drAdjustments = SelectByKey(m_ADJUSTMENTEntity);
 			if (drAdjustments.Length == 0)
 			{
-				Result += new Result(this, (long)ResultCodes.NOTFOUNDAdjustment, ResultSeverity.Error, "No deposit adjustment " + DepositAdjustmentKey + " in LoadByKey().");
+				Result += new Result(this, ResultCodes.NOTFOUNDAdjustment, ResultSeverity.Error, "No deposit adjustment " + DepositAdjustmentKey + " in LoadByKey().");
 			}
 			else
 			{

@@ -146,7 +146,7 @@ namespace Welririx.Billing
                     }
                     else
                     {
-                        Result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in InitView().");
+                        Result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in InitView().");
                     }
 
                     if (Result.IsSuccess)
@@ -203,7 +203,7 @@ namespace Welririx.Billing
             }
             else
             {
-                result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in InitialLoad().");
+                result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in InitialLoad().");
             }
 
             if (result.IsSuccess == true)
@@ -242,7 +242,7 @@ namespace Welririx.Billing
             }
             else
             {
-                Result += new Result(this, (long)ResultCodesApplet.NULLObject, ResultSeverity.Critical, "NULL p_objAdjustmentKey in InfoNextButtonClicked().");
+                Result += new Result(this, ResultCodesApplet.NULLObject, ResultSeverity.Critical, "NULL p_objAdjustmentKey in InfoNextButtonClicked().");
             }
             return Result;
         }
@@ -274,7 +274,7 @@ namespace Welririx.Billing
             }
             else
             {
-                Result += new Result(this, (long)ResultCodesApplet.NULLObject, ResultSeverity.Critical, "NULL p_objAdjustmentKey in InfoPreviousButtonClicked().");
+                Result += new Result(this, ResultCodesApplet.NULLObject, ResultSeverity.Critical, "NULL p_objAdjustmentKey in InfoPreviousButtonClicked().");
             }
             return Result;
         }
@@ -301,7 +301,7 @@ namespace Welririx.Billing
                 }
                 else
                 {
-                    result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Adjustment object in COMPLIST in OnClickApprovalHistoryTab().");
+                    result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Adjustment object in COMPLIST in OnClickApprovalHistoryTab().");
                 }
             }
 
@@ -500,7 +500,7 @@ namespace Welririx.Billing
             }
             else
             {
-                Result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in RenderAdjustmentInfoviewerPage().");
+                Result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "NULL Deposit Adjustment object in COMPLIST in RenderAdjustmentInfoviewerPage().");
             }
 
             return Result;
@@ -535,12 +535,12 @@ namespace Welririx.Billing
                 }
                 else
                 {
-                    Result += new Result(this, (long)ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "DynamicGUI object is NULL in RenderAdjustmentDynamicControls().");
+                    Result += new Result(this, ResultCodesApplet.NULLComponent, ResultSeverity.Critical, "DynamicGUI object is NULL in RenderAdjustmentDynamicControls().");
                 }
             }
             else
             {
-                Result += new Result(this, (long)ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, "Parent GroupArea cannot be found in RenderAdjustmentDynamicControls().");
+                Result += new Result(this, ResultCodesApplet.NOTFOUNDControl, ResultSeverity.Critical, "Parent GroupArea cannot be found in RenderAdjustmentDynamicControls().");
             }
 
             return Result;
