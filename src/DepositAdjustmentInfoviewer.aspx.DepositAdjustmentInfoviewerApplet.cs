@@ -62,7 +62,7 @@ namespace Welririx.Billing
         /// <summary>
         /// This is the transactions tab ID, filled by OnClickAdjustmentTransactionsTab.
         /// </summary>
-        private const string APPROVAL_TRANSACTIONS_TAB = "tPageAdjustmentTransactions";
+        private const string ADJUSTMENT_TRANSACTIONS_TAB = "tPageAdjustmentTransactions";
 
         private const string m_ADJUSTMENTINFORMATIONUserControlContainer = "uccAdjustmentInformation";
 
@@ -230,12 +230,12 @@ namespace Welririx.Billing
                 // from CompList. Rendering first would show the previous adjustment.
                 Result += base.InfoNextButtonClicked(p_objAdjustmentKey, p_bWindowClosed);
 
-                int iAccAdjKey = Converter.CastToInt(p_objAdjustmentKey);
+                int iAdjustmentKey = Converter.CastToInt(p_objAdjustmentKey);
 
                 // The page is rendered only when the key converts to a real int. A key that
                 // converts to NullDefault.IntDefault leaves the page as it was, still with a
                 // successful result unless the base call failed.
-                if (Result.IsSuccess == true && iAccAdjKey != NullDefault.IntDefault)
+                if (Result.IsSuccess == true && iAdjustmentKey != NullDefault.IntDefault)
                 {
                     Result += RenderAdjustmentInfoViewerPage();
                 }
@@ -263,11 +263,11 @@ namespace Welririx.Billing
                 // and only then is the page rendered.
                 Result += base.InfoPreviousButtonClicked(p_objAdjustmentKey, p_bWindowClosed);
 
-                int iAccAdjKey = Converter.CastToInt(p_objAdjustmentKey);
+                int iAdjustmentKey = Converter.CastToInt(p_objAdjustmentKey);
 
                 // A key that converts to NullDefault.IntDefault skips rendering and leaves the
                 // current page shown.
-                if (Result.IsSuccess == true && iAccAdjKey != NullDefault.IntDefault)
+                if (Result.IsSuccess == true && iAdjustmentKey != NullDefault.IntDefault)
                 {
                     Result += RenderAdjustmentInfoViewerPage();
                 }
@@ -316,7 +316,7 @@ namespace Welririx.Billing
         public Result OnClickAdjustmentTransactionsTab()
         {
             // This tab only loads its control; no data is bound here.
-            return FillTab(VContext.SourceID, APPROVAL_TRANSACTIONS_TAB, PagePath + ADJUSTMENT_TRANSACTIONS_TAB_PAGE);
+            return FillTab(VContext.SourceID, ADJUSTMENT_TRANSACTIONS_TAB, PagePath + ADJUSTMENT_TRANSACTIONS_TAB_PAGE);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Welririx.Billing
 		/// <summary>
 		/// Constant for the popup applet used to select an adjustment type.
 		/// </summary>
-		private const string m_ADJUSTMENTYPE_SEARCHApplet = "Welririx.Billing.LineItemSearchApplet";
+		private const string m_ADJUSTMENTTYPE_SEARCHApplet = "Welririx.Billing.LineItemSearchApplet";
 
 		/// <summary>
 		/// Constant for Billing Product Family 
@@ -204,13 +204,13 @@ namespace Welririx.Billing
 		{
 			Result resRes = Result.Success;
 
-			object strAdjustmentType = GetControlValueContaining(m_ADJUSTMENTTYPEEditBox);
+			object objAdjustmentType = GetControlValueContaining(m_ADJUSTMENTTYPEEditBox);
 
-			if ( null != strAdjustmentType)
+			if ( null != objAdjustmentType)
 			{
 				// Passes the adjustment category, the current text as the starting filter, and a
 				// flag as the third argument, in the order the popup expects.
-				resRes += CallChildApplet(m_ADJUSTMENTYPE_SEARCHApplet, new EventDelegate(OnCloseAdjustmentTypePopup),new object[3]{LineItemSetupTypeIndicator.CATEGORY_TYPE_ADJUSTMENT,strAdjustmentType, true});
+				resRes += CallChildApplet(m_ADJUSTMENTTYPE_SEARCHApplet, new EventDelegate(OnCloseAdjustmentTypePopup),new object[3]{LineItemSetupTypeIndicator.CATEGORY_TYPE_ADJUSTMENT,objAdjustmentType, true});
 			}			
 			else
 			{
@@ -256,12 +256,12 @@ namespace Welririx.Billing
 		{
 			Result resRes = Result.Success;
 
-			object strAccountNumber = GetControlValueContaining(m_ACCOUNTEditBox);
+			object objAccountNumber = GetControlValueContaining(m_ACCOUNTEditBox);
 
-			if ( null != strAccountNumber)
+			if ( null != objAccountNumber)
 			{
 				// The current account text is passed so the popup can open already filtered by it.
-				resRes += CallChildApplet(m_ACCOUNTNUMBER_SEARCHApplet, new EventDelegate(OnCloseAccountPopup),new object[1]{Converter.CastToString(strAccountNumber)});
+				resRes += CallChildApplet(m_ACCOUNTNUMBER_SEARCHApplet, new EventDelegate(OnCloseAccountPopup),new object[1]{Converter.CastToString(objAccountNumber)});
 			}			
 			else
 			{
