@@ -331,12 +331,9 @@ namespace Welririx.Billing
             // The first parameter must be a string; any other type throws InvalidCastException,
             // and an empty array throws IndexOutOfRangeException. The key is passed on with a "D_"
             // prefix, so "1234" becomes "D_1234".
-            string transactionKey = (string)objParams[0];
-            transactionKey = "D_" + transactionKey;
-            string applet = "Welririx.Billing.TransactionInfoViewerApplet";
-            object[] parameters = new object[] { transactionKey };
+            string transactionKey = "D_" + (string)objParams[0];
             // The result of CallChildApplet is merged into result, so a failure to open it is reported.
-            result += this.CallChildApplet(applet, null, parameters);
+            result += this.CallChildApplet("Welririx.Billing.TransactionInfoViewerApplet", null, new object[] { transactionKey });
 
             return result;
         }
@@ -381,47 +378,44 @@ namespace Welririx.Billing
             List<IDepositAdjustmentApproval> approvals = p_objAdjustment.DepositAdustmentApprovals.Cast<IDepositAdjustmentApproval>().ToList();
             // With no approvals the empty table is bound too, so the grid does not keep the rows
             // of an adjustment shown before.
+            DataTable dtApprovals = new DataTable();
+            Result += CreateApprovalHistoryDataTable(dtApprovals);
+
+            if (Result.IsSuccess == true)
             {
-                DataTable dtApprovals = new DataTable();
-                Result += CreateApprovalHistoryDataTable(dtApprovals);
-
-                if (Result.IsSuccess == true)
+                // For each approval call another function which adds a row 
+                // to the data table depending upon approval status.
+                foreach (IDepositAdjustmentApproval objApproval in approvals)
                 {
-                    // For each approval call another function which adds a row 
-                    // to the data table depending upon approval status.
-                    foreach (IDepositAdjustmentApproval objApproval in approvals)
+                    Result += GetApprovalHistoryData(objApproval, dtApprovals);
+                }
+            }
+
+            if (Result.IsSuccess == true)
+            {
+                // Only the DefaultView is sorted, newest first. The table rows stay in the
+                // order the approvals were returned, so the grid must bind to the view for the
+                // order to show.
+                dtApprovals.DefaultView.Sort = "gcStatusDate Desc";
+
+                Grid grdApproval = (Grid)FindControl(m_APPROVALHISTORYGrid);
+                GridState grdApprovalState = (GridState)GetControlValueContaining(m_APPROVALHISTORYGrid);
+                // On a request where the grid control is built, the data goes straight to it.
+                // Otherwise the stored grid state is cleared and refilled, so rows from an
+                // earlier adjustment do not pile up. When neither is found, the data is
+                // dropped and Result stays successful.
+                if ((grdApprovalState != null) || (grdApproval != null))
+                {
+                    if (null != grdApproval)
                     {
-                        Result += GetApprovalHistoryData(objApproval, dtApprovals);
+                        grdApproval.AddData(dtApprovals, false);
+                    }
+                    else if (grdApprovalState != null)
+                    {
+                        grdApprovalState.ClearData();
+                        grdApprovalState.AddData(dtApprovals, false);
                     }
                 }
-
-                if (Result.IsSuccess == true)
-                {
-                    // Only the DefaultView is sorted, newest first. The table rows stay in the
-                    // order the approvals were returned, so the grid must bind to the view for the
-                    // order to show.
-                    dtApprovals.DefaultView.Sort = "gcStatusDate Desc";
-
-                    Grid grdApproval = (Grid)FindControl(m_APPROVALHISTORYGrid);
-                    GridState grdApprovalState = (GridState)GetControlValueContaining(m_APPROVALHISTORYGrid);
-                    // On a request where the grid control is built, the data goes straight to it.
-                    // Otherwise the stored grid state is cleared and refilled, so rows from an
-                    // earlier adjustment do not pile up. When neither is found, the data is
-                    // dropped and Result stays successful.
-                    if ((grdApprovalState != null) || (grdApproval != null))
-                    {
-                        if (null != grdApproval)
-                        {
-                            grdApproval.AddData(dtApprovals, false);
-                        }
-                        else if (grdApprovalState != null)
-                        {
-                            grdApprovalState.ClearData();
-                            grdApprovalState.AddData(dtApprovals, false);
-                        }
-                    }
-                }
-
             }
 
             return Result;
