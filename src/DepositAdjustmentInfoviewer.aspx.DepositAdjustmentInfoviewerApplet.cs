@@ -375,7 +375,6 @@ namespace Welririx.Billing
         {
             Result Result = Result.Success;
 
-            List<IDepositAdjustmentApproval> approvals = p_objAdjustment.DepositAdustmentApprovals.Cast<IDepositAdjustmentApproval>().ToList();
             // With no approvals the empty table is bound too, so the grid does not keep the rows
             // of an adjustment shown before.
             DataTable dtApprovals = new DataTable();
@@ -385,7 +384,7 @@ namespace Welririx.Billing
             {
                 // For each approval call another function which adds a row 
                 // to the data table depending upon approval status.
-                foreach (IDepositAdjustmentApproval objApproval in approvals)
+                foreach (IDepositAdjustmentApproval objApproval in p_objAdjustment.DepositAdustmentApprovals)
                 {
                     Result += GetApprovalHistoryData(objApproval, dtApprovals);
                 }
